@@ -95,8 +95,8 @@ namespace SLMA.UPool
 
         public static GameObject AddObject(string key, GameObject original) => AddObject(key, original, false, HideFlags.None, null, 0, false);
 
-        // Keeps a copy of the original under the key. The hide flags are kept on the copy; the
-        // flags, the fifth argument and the id change nothing here.
+        // Keeps a copy of the original, named by the key, under the key. The hide flags are kept on
+        // the copy; the two bools, the fifth argument and the id change nothing here.
         public static GameObject AddObject(string key, GameObject original, bool keep, HideFlags hideFlags, object parent, int id, bool register)
         {
             GameObject copy = Object.Instantiate(original);

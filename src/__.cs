@@ -38,11 +38,11 @@ public class 追踪 : MonoBehaviour
     this.target = this.transform.root.GetComponent<SpellTarget>();
   }
 
-  public 追踪()
+  private void Awake()
   {
         // Copies the curves and upTarget from the loaded magic missile prefab, so tuning matches
-        // that projectile; this assumes the SLMA dictionary already holds it when the component is
-        // constructed.
+        // that projectile; this assumes the SLMA dictionary already holds it when the component
+        // wakes.
         MoveTransformMissile component = ((GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["projectiles"]["P_MagicMissile"]).GetComponent<MoveTransformMissile>();
         this.upTarget = component.upTarget;
         this.upForceOverRange = component.upForceOverRange;

@@ -145,6 +145,7 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         internal List<Component> components = new List<Component>();
+        [ThreadStatic] static int constructing;
 
         public GameObject(string name)
         {
@@ -162,14 +163,21 @@ namespace UnityEngine
             foreach (RequireComponent require in componentType.GetCustomAttributes(typeof(RequireComponent), true))
                 foreach (Type needed in require.types)
                     if (!components.Any(needed.IsInstanceOfType)) AddComponent(needed);
-            var component = (Component)Activator.CreateInstance(componentType, true);
+            Component component;
+            constructing++;
+            try { component = (Component)Activator.CreateInstance(componentType, true); }
+            catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
+            finally { constructing--; }
             component.gameObject = this;
             components.Add(component);
             Call(component, "Awake");
             return component;
         }
 
-        public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+        // As in the engine, a component's constructor may not look up components.
+        public T GetComponent<T>() => constructing > 0
+            ? throw new UnityException("GetComponent is not allowed to be called from a MonoBehaviour constructor, call it in Awake or Start instead.")
+            : components.OfType<T>().FirstOrDefault();
 
         public T GetComponentInChildren<T>() => GetComponentsInChildren<T>().FirstOrDefault();
 
@@ -203,6 +211,11 @@ namespace UnityEngine
                 return;
             }
         }
+    }
+
+    public class UnityException : Exception
+    {
+        public UnityException(string message) : base(message) { }
     }
 
     public class Component : Object

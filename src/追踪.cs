@@ -18,7 +18,7 @@ public class 追踪 : MonoBehaviour
   public AnimationCurve upForceOverTimes;
   public AnimationCurve dragOverTime;
   public AnimationCurve forceOverTime;
-  public float preditction;
+  public float prediction;
   private float rot;
   private float counter;
   public float minRot = 300f;
@@ -43,7 +43,7 @@ public class 追踪 : MonoBehaviour
         // Copies the curves and upTarget from the loaded magic missile prefab, so tuning matches
         // that projectile; this assumes the SLMA dictionary already holds it when the component
         // wakes.
-        MoveTransformMissile component = ((GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["projectiles"]["P_MagicMissile"]).GetComponent<MoveTransformMissile>();
+        MoveTransformMissile component = ((GameObject)SLMALoader.SDic["projectiles"]["P_MagicMissile"]).GetComponent<MoveTransformMissile>();
         this.upTarget = component.upTarget;
         this.upForceOverRange = component.upForceOverRange;
         this.upForceOverTimes = component.upForceOverTimes;
@@ -56,14 +56,14 @@ public class 追踪 : MonoBehaviour
     this.counter += Time.deltaTime;
     // Steering and drag apply only while the target has a rig; the spiral rotation below keeps
     // running regardless.
-    if ((bool) (UnityEngine.Object) this.target.rig)
+    if (this.target.rig)
     {
-      float magnitude = Vector3.Distance(this.transform.position, this.target.rig.position);
-      // Aims at where the target will be after preditction seconds, assuming its current velocity.
-      this.move.velocity += ((this.target.rig.position + this.target.rig.velocity * this.preditction - this.transform.position).normalized * this.force * this.forceOverTime.Evaluate(this.counter) * Time.deltaTime);
+      float distance = Vector3.Distance(this.transform.position, this.target.rig.position);
+      // Aims at where the target will be after prediction seconds, assuming its current velocity.
+      this.move.velocity += ((this.target.rig.position + this.target.rig.velocity * this.prediction - this.transform.position).normalized * this.force * this.forceOverTime.Evaluate(this.counter) * Time.deltaTime);
       // Sideways push along the rotating upTarget gives the spiral; its strength is scaled by
       // distance to target and by elapsed time.
-      this.move.velocity += (this.upTarget.forward * this.upForce * this.upForceOverRange.Evaluate(magnitude) * this.upForceOverTimes.Evaluate(this.counter) * Time.deltaTime);
+      this.move.velocity += (this.upTarget.forward * this.upForce * this.upForceOverRange.Evaluate(distance) * this.upForceOverTimes.Evaluate(this.counter) * Time.deltaTime);
       // Drag proportional to velocity; with drag 15, a curve value of 1 and a 0.02 s frame, speed
       // drops by 30% that frame.
       this.move.velocity -= (this.move.velocity * this.drag * this.dragOverTime.Evaluate(this.counter) * Time.deltaTime);

@@ -42,7 +42,7 @@ namespace 王国保卫战
             SLMATool.CreateUnit("雷格森", null, faction, GetStreamSprite("KYZ3U3FI}[ZRE6@RQG81OCN.png"));
             // Kept in a variable because its SpawnObject children are retargeted to the custom
             // arrow further down in Init.
-            GameObject UnitBaouiy = MyPool.AddObject("飞箭", (GameObject)SLMALoader.SDic["moves"]["Move_Arrow_Volley"], true, HideFlags.DontSave, null, 1232113120, true);
+            GameObject ArrowVolley = MyPool.AddObject("飞箭", (GameObject)SLMALoader.SDic["moves"]["Move_Arrow_Volley"], true, HideFlags.DontSave, null, 1232113120, true);
             MyPool.AddObject("专注射击", (GameObject)SLMALoader.SDic["moves"]["Move_Arrow_Volley"], true, HideFlags.DontSave, null, 1113121220, true);
             MyPool.AddObject("特殊斩击", (GameObject)SLMALoader.SDic["moves"]["Move_Shogun_Slash"], true, HideFlags.DontSave, null, 1583121220, true);
             MyPool.AddObject("反击", (GameObject)SLMALoader.SDic["moves"]["Jester_Dodge"], true, HideFlags.DontSave, null, 123131310, true);
@@ -96,16 +96,16 @@ namespace 王国保卫战
 
                 = (MyPool.AddObject
                     ("暮光精灵模型", (GameObject)SLMALoader.SDic["bases"]["Humanoid"]));
-            GameObject EyesObjedct
+            GameObject EyesObject
                 = MyPool.AddObject("雷格森眼睛", Fairy.GetComponentInChildren<EyeSpawner>().eyeObject);
-            EyesObjedct.GetComponentsInChildren<MeshRenderer>()[0].material =
+            EyesObject.GetComponentsInChildren<MeshRenderer>()[0].material =
                 (Material)SLMALoader.SDic["materials"]["NoiseAddativev_Purple"];
-            EyesObjedct.GetComponentsInChildren<MeshRenderer>()[1].material =
+            EyesObject.GetComponentsInChildren<MeshRenderer>()[1].material =
 
                 (Material)SLMALoader.SDic["materials"]["NoiseAddativev_Purple"];
             // Reassigns the base's eye prefab to the recoloured copy. Otherwise the unit would
             // still spawn the original eyes.
-            Fairy.GetComponentInChildren<EyeSpawner>().eyeObject = EyesObjedct;
+            Fairy.GetComponentInChildren<EyeSpawner>().eyeObject = EyesObject;
             foreach (Renderer item in Fairy.GetComponentsInChildren<Renderer>())
             {
                 // Adds TeamColor to every renderer and gives both teams the same purple material.
@@ -115,10 +115,10 @@ namespace 王国保卫战
                 item.GetComponent<TeamColor>().blueMaterial =
                     (Material)SLMALoader.SDic["materials"]["M_Renaissance_Purple"];
             }
-            GameObject ares = MyPool.AddObject("艾莉丹的箭",
+            GameObject bowArrow = MyPool.AddObject("艾莉丹的箭",
                     
                     ((GameObject)SLMALoader.SDic["weapons"]["Bow"]).GetComponent<RangeWeapon>().ObjectToSpawn, true, HideFlags.DontSave, null, 14727520, true);
-            foreach (TeamColor teamColor in ares.GetComponentsInChildren<TeamColor>())
+            foreach (TeamColor teamColor in bowArrow.GetComponentsInChildren<TeamColor>())
             {
                 // Clones each team material before recolouring. Setting the colour on the shared
                 // asset material would also tint every original arrow that uses it.
@@ -129,7 +129,7 @@ namespace 王国保卫战
                 teamColor.blueMaterial.color = new Color(0, 3, 0);
                 teamColor.redMaterial.color = new Color(0, 3, 0);
             }
-            foreach (Renderer ren in ares.GetComponentsInChildren<Renderer>())
+            foreach (Renderer ren in bowArrow.GetComponentsInChildren<Renderer>())
             {
                 // Renderer.materials returns per-renderer instances, so this recolours only this
                 // arrow copy. The shared materials are not touched.
@@ -140,18 +140,18 @@ namespace 王国保卫战
             }
             // Points the pooled bow at the recoloured arrow copy, so normal shots use it. Without
             // this line the bow would keep firing the stock arrow.
-            MyPool.GetObject("艾莉丹弓箭").GetComponent<RangeWeapon>().ObjectToSpawn = ares;
+            MyPool.GetObject("艾莉丹弓箭").GetComponent<RangeWeapon>().ObjectToSpawn = bowArrow;
             // The volley move stored at Init's start is rewired to the same arrow copy. This keeps
             // its arrows matching the bow's arrows.
-            foreach (SpawnObject spawnObject in UnitBaouiy.GetComponentsInChildren<SpawnObject>())
+            foreach (SpawnObject spawnObject in ArrowVolley.GetComponentsInChildren<SpawnObject>())
             {
-                spawnObject.spawnerProjecile = ares;
+                spawnObject.spawnerProjecile = bowArrow;
             }
-            GameObject gameObject3 = MyPool.AddObject("换武器", (GameObject)SLMALoader.SDic["moves"]["Halfling_Jump"], true, HideFlags.DontSave, null, 1451410086, true);
-            gameObject3.AddComponent<HuskarlSwap>().Sword_Curved = MyPool.GetObject("弯刀");
+            GameObject swordSwap = MyPool.AddObject("换武器", (GameObject)SLMALoader.SDic["moves"]["Halfling_Jump"], true, HideFlags.DontSave, null, 1451410086, true);
+            swordSwap.AddComponent<HuskarlSwap>().Sword_Curved = MyPool.GetObject("弯刀");
             // Only Chance conditions are edited. Value and counter are both set to 3 so the
             // condition starts at the same threshold it resets to.
-            foreach (EventCondition eventCondition in gameObject3.GetComponentInChildren<ConditionalEvent>().events[0].conditions)
+            foreach (EventCondition eventCondition in swordSwap.GetComponentInChildren<ConditionalEvent>().events[0].conditions)
             {
                 if (eventCondition.conditionType == EventCondition.ConditionType.Chance)
                 {
@@ -159,9 +159,9 @@ namespace 王国保卫战
                     eventCondition.counter = 3f;
                 }
             }
-            GameObject gameObject4 = MyPool.AddObject("换武器1" ,(GameObject)SLMALoader.SDic["moves"]["Halfling_Jump"], true, HideFlags.DontSave, null, 1451410086, true);
-            gameObject4.AddComponent<HuskarlSwap>().Sword_Curved = MyPool.GetObject("艾莉丹弓箭");
-            foreach (EventCondition eventCondition2 in gameObject4.GetComponentInChildren<ConditionalEvent>().events[0].conditions)
+            GameObject bowSwap = MyPool.AddObject("换武器1" ,(GameObject)SLMALoader.SDic["moves"]["Halfling_Jump"], true, HideFlags.DontSave, null, 1451410086, true);
+            bowSwap.AddComponent<HuskarlSwap>().Sword_Curved = MyPool.GetObject("艾莉丹弓箭");
+            foreach (EventCondition eventCondition2 in bowSwap.GetComponentInChildren<ConditionalEvent>().events[0].conditions)
             {
                 if (eventCondition2.conditionType == EventCondition.ConditionType.Chance)
                 {
@@ -195,34 +195,34 @@ namespace 王国保卫战
                 MyPool.GetObject("火元素").GetComponentInChildren<UnitEffectBase>();
             FireExplosion.GetComponent<Explosion>().ignoreTeamMates = true;
             GameObject arrow = MyPool.AddObject("森林箭", (GameObject)SLMALoader.SDic["projectiles"]["P_Bow"], true, HideFlags.DontSave, null, 213123110, true);
-            foreach (TeamColor i in arrow.GetComponentsInChildren<TeamColor>())
+            foreach (TeamColor teamColor in arrow.GetComponentsInChildren<TeamColor>())
             {
-                i.blueMaterial = new Material(i.blueMaterial);
-                i.redMaterial = new Material(i.redMaterial);
-                i.blueMaterial.color = new Color(0, 3, 0);
-                i.redMaterial.color = new Color(0, 3, 0);
+                teamColor.blueMaterial = new Material(teamColor.blueMaterial);
+                teamColor.redMaterial = new Material(teamColor.redMaterial);
+                teamColor.blueMaterial.color = new Color(0, 3, 0);
+                teamColor.redMaterial.color = new Color(0, 3, 0);
             }
-            foreach (Renderer i in arrow.GetComponentsInChildren<Renderer>())
+            foreach (Renderer ren in arrow.GetComponentsInChildren<Renderer>())
             {
-                foreach (Material b in i.materials)
+                foreach (Material mat in ren.materials)
                 {
-                    b.color = new Color(0, 3, 0);
+                    mat.color = new Color(0, 3, 0);
                 }
             }
             GameObject HealProjectile = MyPool.AddObject
         ("魔法发射物", (GameObject)SLMALoader.SDic["projectiles"]["E_PriestHeal-"], true, HideFlags.DontSave, null, 123131310, true);
-            foreach (TeamColor i in HealProjectile.GetComponentsInChildren<TeamColor>())
+            foreach (TeamColor teamColor in HealProjectile.GetComponentsInChildren<TeamColor>())
             {
-                i.blueMaterial = new Material(i.blueMaterial);
-                i.redMaterial = new Material(i.redMaterial);
-                i.blueMaterial.color = new Color(9, 0, 9);
-                i.redMaterial.color = new Color(9, 0, 9);
+                teamColor.blueMaterial = new Material(teamColor.blueMaterial);
+                teamColor.redMaterial = new Material(teamColor.redMaterial);
+                teamColor.blueMaterial.color = new Color(9, 0, 9);
+                teamColor.redMaterial.color = new Color(9, 0, 9);
             }
-            foreach (Renderer i in HealProjectile.GetComponentsInChildren<Renderer>())
+            foreach (Renderer ren in HealProjectile.GetComponentsInChildren<Renderer>())
             {
-                foreach (Material b in i.materials)
+                foreach (Material mat in ren.materials)
                 {
-                    b.color = new Color(9, 0, 9);
+                    mat.color = new Color(9, 0, 9);
                 }
             }
             GameObject StormExplosion = MyPool.AddObject
@@ -236,11 +236,11 @@ namespace 王国保卫战
             StormExplosion.AddComponent<ExplosionAddEffect>().EffectPrefab =
                 MyPool.GetObject("火元素").GetComponentInChildren<UnitEffectBase>();
             StormExplosion.GetComponentInChildren<Explosion>().ignoreTeamMates = true;
-            foreach (Renderer i in StormExplosion.GetComponentsInChildren<Renderer>())
+            foreach (Renderer ren in StormExplosion.GetComponentsInChildren<Renderer>())
             {
-                foreach (Material b in i.materials)
+                foreach (Material mat in ren.materials)
                 {
-                    b.color = new Color(9, 0, 9);
+                    mat.color = new Color(9, 0, 9);
                 }
             }
             GameObject ThunderExplosion = MyPool.AddObject("雷电",
@@ -260,13 +260,13 @@ namespace 王国保卫战
             GameObject Wizard =
                 (MyPool.AddObject
                     ("魔法师模型", (GameObject)SLMALoader.SDic["bases"]["Humanoid"]));
-            GameObject EyesObjedct2 = MyPool.AddObject("埃里汎眼睛", Fairy1.GetComponentInChildren<EyeSpawner>().eyeObject);
-            EyesObjedct2.GetComponentsInChildren<MeshRenderer>()[0].material =
+            GameObject EyesObject2 = MyPool.AddObject("埃里汎眼睛", Fairy1.GetComponentInChildren<EyeSpawner>().eyeObject);
+            EyesObject2.GetComponentsInChildren<MeshRenderer>()[0].material =
                 (Material)SLMALoader.SDic["materials"]["NoiseAddativev_Blue"];
-            EyesObjedct2.GetComponentsInChildren<MeshRenderer>()[1].material =
+            EyesObject2.GetComponentsInChildren<MeshRenderer>()[1].material =
 
                 (Material)SLMALoader.SDic["materials"]["NoiseAddativev_Blue"];
-            Wizard.GetComponentInChildren<EyeSpawner>().eyeObject = EyesObjedct2;
+            Wizard.GetComponentInChildren<EyeSpawner>().eyeObject = EyesObject2;
             GameObject 吸血效果 = MyPool.AddObject("吸血", (GameObject)SLMALoader.SDic["effects"]["1_E_Heal"]);
             // Heal effect copy retuned with a damage multiplier of 50 and an effect time of 0.1.
             吸血效果.GetComponent<DamageOverTimeEffect>().damageMultiplier=50;
@@ -276,14 +276,14 @@ namespace 王国保卫战
             紫焰刀.AddComponent<Addfire>();
             MyPool.GetObject("紫焰刀");
             // Pools only the first child of the fire effect, not the whole effect object.
-            MyPool.AddObject("fire", ((Component)((GameObject)SLMALoader.SDic["effects"]["E_FireEffect"]).transform.GetChild(0)).gameObject);
+            MyPool.AddObject("fire", ((GameObject)SLMALoader.SDic["effects"]["E_FireEffect"]).transform.GetChild(0).gameObject);
             GameObject 雷格森劈砍特效 = MyPool.AddObject("雷格森斩击", (GameObject)SLMALoader.SDic["effects"]["6__E_FireArrowEffect"]);
             雷格森劈砍特效.GetComponent<PlaySoundEffect>().enabled = false;
-            foreach (Renderer i in 雷格森劈砍特效.GetComponentsInChildren<Renderer>())
+            foreach (Renderer ren in 雷格森劈砍特效.GetComponentsInChildren<Renderer>())
             {
-                foreach (Material b in i.materials)
+                foreach (Material mat in ren.materials)
                 {
-                    b.color = new Color(1.3f, 0, 1.3f);
+                    mat.color = new Color(1.3f, 0, 1.3f);
                 }
             }
             GameObject 雷格森混合特效 = MyPool.AddObject("雷格森重击",(GameObject)SLMALoader.SDic["explosions"]["E_ExplosionSamuraiGiant"]);
@@ -292,11 +292,11 @@ namespace 王国保卫战
             雷格森混合特效.AddComponent<ExplosionAddEffect>().EffectPrefab
                 = MyPool.GetObject("雷格森斩击").GetComponentInChildren<UnitEffectBase>();
             雷格森混合特效.GetComponentInChildren<Explosion>().ignoreTeamMates = true;
-            foreach (Renderer i in 雷格森混合特效.GetComponentsInChildren<Renderer>())
+            foreach (Renderer ren in 雷格森混合特效.GetComponentsInChildren<Renderer>())
             {
-                foreach (Material b in i.materials)
+                foreach (Material mat in ren.materials)
                 {
-                    b.color = new Color(1.3f, 0, 1.3f);
+                    mat.color = new Color(1.3f, 0, 1.3f);
                 }
             }
             // Small invisible blast (5 damage, radius 0.1, scale 0) that carries the heal effect
@@ -334,7 +334,7 @@ namespace 王国保卫战
                 unit.RightWeapon = MyPool.GetObject("艾莉丹弓箭");
                 // Props come from the pool, so their colours are whatever SetClothes applied to
                 // these same instances.
-                unit.m_props = (GameObject[])new GameObject[] 
+                unit.m_props = new GameObject[] 
                 { MyPool.GetObject("艾莉丹披风"), 
                   MyPool.GetObject("艾莉丹衬衫"),
                   MyPool.GetObject("艾莉丹手套"),
@@ -348,7 +348,7 @@ namespace 王国保卫战
                  MyPool.GetObject("艾莉丹鞋子1")};
                 // These moves are spawned as children of the unit. Each entry must be registered
                 // in Init, or GetObject has nothing to return under that key.
-                unit.objectsToSpawnAsChildren = (GameObject[])new GameObject[] 
+                unit.objectsToSpawnAsChildren = new GameObject[] 
                 { 
                 MyPool.GetObject("飞箭"),
                 MyPool.GetObject("换武器"),
@@ -367,7 +367,7 @@ namespace 王国保卫战
                 unit.holdinigWithTwoHands = true;
                 unit.UnitBase = MyPool.GetObject("魔法师模型");
                 unit.RightWeapon = MyPool.GetObject("魔法手");
-                unit.m_props = (GameObject[])new GameObject[] { MyPool.GetObject("埃里汎头发"), 
+                unit.m_props = new GameObject[] { MyPool.GetObject("埃里汎头发"), 
                     MyPool.GetObject("埃里汎头发1"), 
                     MyPool.GetObject("埃里汎衬衫"),
                     MyPool.GetObject("埃里汎裤子"),
@@ -377,7 +377,7 @@ namespace 王国保卫战
                     MyPool.GetObject("埃里汎鞋子"),
                     MyPool.GetObject("埃里汎衣服"),
                 };
-                unit.objectsToSpawnAsChildren = (GameObject[])new GameObject[] 
+                unit.objectsToSpawnAsChildren = new GameObject[] 
                 { 
                     MyPool.GetObject("火焰缄印"), 
                     MyPool.GetObject("避雷针"), 
@@ -401,11 +401,11 @@ namespace 王国保卫战
                 // Both hands use the same pooled dagger, so anything done to it in SetWeapon
                 // applies to both.
                 unit.LeftWeapon = MyPool.GetObject("紫焰刀");
-                unit.m_props = (GameObject[])new GameObject[] { MyPool.GetObject("雷格森头发"),
+                unit.m_props = new GameObject[] { MyPool.GetObject("雷格森头发"),
                   MyPool.GetObject("雷格森鞋子"),
                   MyPool.GetObject("雷格森手套"),
                   MyPool.GetObject("雷格森裤子") };
-                unit.objectsToSpawnAsChildren = (GameObject[])new GameObject[] 
+                unit.objectsToSpawnAsChildren = new GameObject[] 
                 { MyPool.GetObject("异能连斩"),MyPool.GetObject("雷格森愤怒") };//生成自身为子对象
             }
         }
@@ -536,11 +536,11 @@ namespace 王国保卫战
                 // Scales the existing dodge force instead of setting it. A stock value of 1 would
                 // become 0.15.
                 move.GetComponentInChildren<DodgeMove>().forceMultiplier *= 0.15f;
-                foreach (Renderer i in move.GetComponentsInChildren<Renderer>())
+                foreach (Renderer ren in move.GetComponentsInChildren<Renderer>())
                 {
-                    foreach (Material b in i.materials)
+                    foreach (Material mat in ren.materials)
                     {
-                        b.color = new Color(0, 1.7f, 0);
+                        mat.color = new Color(0, 1.7f, 0);
                     }
                 }
             }
@@ -553,11 +553,11 @@ namespace 王国保卫战
                 // Multiplies the stock range by 20. The storm and lightning moves instead set an
                 // absolute value of 35.
                 move.GetComponentInChildren<DodgeMove>().maxRange *= 20;
-                foreach (Renderer i in move.GetComponentsInChildren<Renderer>())
+                foreach (Renderer ren in move.GetComponentsInChildren<Renderer>())
                 {
-                    foreach (Material b in i.materials)
+                    foreach (Material mat in ren.materials)
                     {
-                        b.color = new Color(10f,0,0);
+                        mat.color = new Color(10f,0,0);
                     }
                 }
             }
@@ -565,11 +565,11 @@ namespace 王国保卫战
             {
                 move.GetComponentInChildren<SpawnObject>().objectToSpawn = MyPool.GetObject("风暴");
                 move.GetComponentInChildren<DodgeMove>().maxRange = 35;
-                foreach (Renderer i in move.GetComponentsInChildren<Renderer>())
+                foreach (Renderer ren in move.GetComponentsInChildren<Renderer>())
                 {
-                    foreach (Material b in i.materials)
+                    foreach (Material mat in ren.materials)
                     {
-                        b.color = new Color(9, 0, 9);
+                        mat.color = new Color(9, 0, 9);
                     }
                 }
             }
@@ -578,21 +578,21 @@ namespace 王国保卫战
                 move.GetComponentInChildren<SpawnObject>().objectToSpawn = MyPool.GetObject("雷电发射物");
                 move.GetComponentInChildren<SpawnObject>().numberToSpawn = 3;
                 move.GetComponentInChildren<DodgeMove>().maxRange = 35;
-                foreach (Renderer i in move.GetComponentsInChildren<Renderer>())
+                foreach (Renderer ren in move.GetComponentsInChildren<Renderer>())
                 {
-                    foreach (Material b in i.materials)
+                    foreach (Material mat in ren.materials)
                     {
-                        b.color = new Color(0, 3, 3);
+                        mat.color = new Color(0, 3, 3);
                     }
                 }
             }
             if (move == MyPool.GetObject("雷格森愤怒"))
             {
-                foreach (Renderer i in move.GetComponentsInChildren<Renderer>())
+                foreach (Renderer ren in move.GetComponentsInChildren<Renderer>())
                 {
-                    foreach (Material b in i.materials)
+                    foreach (Material mat in ren.materials)
                     {
-                        b.color = new Color(9, 0, 9);
+                        mat.color = new Color(9, 0, 9);
                     }
                 }
             }
@@ -1025,12 +1025,12 @@ namespace 王国保卫战
 			{
 				// 4×4 is only a starting size. LoadImage resizes the texture to the image's real
 				// dimensions.
-				Texture2D texture2D = new Texture2D(4, 4);
-				byte[] array = new byte[manifestResourceStream.Length];
-				manifestResourceStream.Read(array, 0, (int)manifestResourceStream.Length);
-				texture2D.LoadImage(array);
+				Texture2D texture = new Texture2D(4, 4);
+				byte[] bytes = new byte[manifestResourceStream.Length];
+				manifestResourceStream.Read(bytes, 0, (int)manifestResourceStream.Length);
+				texture.LoadImage(bytes);
 				// The sprite covers the whole texture, with the pivot at its centre (0.5, 0.5).
-				return Sprite.Create(texture2D, new Rect(0f, 0f, (float)texture2D.width, (float)texture2D.height), new Vector2(0.5f, 0.5f));
+				return Sprite.Create(texture, new Rect(0f, 0f, texture.width, texture.height), new Vector2(0.5f, 0.5f));
 			}
 		}
 	}

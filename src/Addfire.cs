@@ -8,12 +8,12 @@ public class Addfire : MonoBehaviour
 {
     void Start()
     {
-        var a = Instantiate(SLMA.UPool.MyPool.GetObject("fire"), this.transform.position,this.transform.rotation,transform);
-        a.transform.localScale*=0.5f;
+        var flame = Instantiate(SLMA.UPool.MyPool.GetObject("fire"), this.transform.position,this.transform.rotation,transform);
+        flame.transform.localScale*=0.5f;
         // Looping keeps the flame alive instead of ending after one burst.
-        a.GetComponentInChildren<ParticleSystem>().loop = true;
-        a.transform.position = new Vector3(a.transform.position.x,a.transform.position.y - 0.185f,a.transform.position.z);
+        flame.GetComponentInChildren<ParticleSystem>().loop = true;
+        flame.transform.position = new Vector3(flame.transform.position.x,flame.transform.position.y - 0.185f,flame.transform.position.z);
         // Red and blue above 1 with no green give a bright purple.
-        a.GetComponentInChildren<ParticleSystem>().startColor = new Color(1.3f,0f,1.3f);
+        flame.GetComponentInChildren<ParticleSystem>().startColor = new Color(1.3f,0f,1.3f);
 }
 }

@@ -15,11 +15,11 @@ namespace 王国保卫战
             Debug.Log("运行核心！");
             Debug.Log("本模组制作by "+UManager.可修改作者);
             Debug.Log("核心基于SLMAcore");
-            GameObject text = new GameObject(UManager.可修改模组名字);
+            GameObject mainObject = new GameObject(UManager.可修改模组名字);
             // Keeps the host object alive across scene loads so Main is not destroyed with the
             // first scene.
-            DontDestroyOnLoad(text);
-            text.AddComponent<Main>();   //创建一个挂着Main类的gameObject
+            DontDestroyOnLoad(mainObject);
+            mainObject.AddComponent<Main>();   //创建一个挂着Main类的gameObject
         }
     }
     

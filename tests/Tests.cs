@@ -35,7 +35,8 @@ static class Loaded
     public static GameObject Pooled(string key) => MyPool.GetObject(key);
     public static GameObject Asset(string category, string name) => (GameObject)SLMALoader.SDic[category][name];
     public static Material MaterialNamed(string name) => (Material)SLMALoader.SDic["materials"][name];
-    public static UnitBlueprint Blueprint(string name) => LandfallUnitDatabase.GetDatabase().Units.Single(u => u.Entity.Name == name);
+    public static LandfallUnitDatabase Database => LandfallUnitDatabase.GetDatabase();
+    public static UnitBlueprint Blueprint(string name) => Database.Units.Single(u => u.Entity.Name == name);
 }
 
 public class JobTests
@@ -94,14 +95,14 @@ public class JobTests
     [Fact]
     public void Job02_FactionHoldsTheThreeUnitsWithTheirIcons()
     {
-        Faction faction = LandfallUnitDatabase.GetDatabase().Factions.Single(f => f.Entity.Name == "王国保卫战");
+        Faction faction = Loaded.Database.Factions.Single(f => f.Entity.Name == "王国保卫战");
         Assert.Equal(new Color(0.55f, 0.55f, 0.55f), faction.m_FactionColor);
         Assert.Equal(0, faction.index);
         Assert.Same(SLMALoader.SDic["sprites"]["Simulation_KingOfTheHill"], faction.Entity.Icon);
         Assert.Equal(new[] { "艾莉丹", "埃里汎", "雷格森" }, faction.Units.Select(u => u.Entity.Name));
         Assert.All(faction.Units, u =>
         {
-            Assert.Contains(u, LandfallUnitDatabase.GetDatabase().Units);
+            Assert.Contains(u, Loaded.Database.Units);
             Assert.Equal((8, 8, 8f), (u.Entity.Icon.texture.width, u.Entity.Icon.texture.height, u.Entity.Icon.rect.width));
         });
     }
@@ -118,7 +119,7 @@ public class JobTests
     [Fact]
     public void Job03_BlueprintOfAnotherNameIsLeftUnchanged()
     {
-        UnitBlueprint other = LandfallUnitDatabase.GetDatabase().Units.Single(u => u.Entity.Name == "Stand-in soldier");
+        UnitBlueprint other = Loaded.Blueprint("Stand-in soldier");
         Assert.Equal("0 100 1 1 1 False Humanoid Sword_Curved none 0 0", Stats(other));
         Assert.Empty(other.MovementComponents);
     }

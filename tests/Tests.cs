@@ -39,7 +39,7 @@ static class Loaded
     public static UnitBlueprint Blueprint(string name) => Database.Units.Single(u => u.Entity.Name == name);
 }
 
-public class JobTests
+public class PluginTests
 {
     static GameObject Pooled(string key) => Loaded.Pooled(key);
 
@@ -82,7 +82,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job01_BepInExCreatesLoaderWhichStartsMain()
+    public void BepInExCreatesLoaderWhichStartsMain()
     {
         string[] lines = Loaded.Log.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
         Assert.Equal(new[] { "运行核心！", "本模组制作by Elbelio", "核心基于SLMAcore" }, lines.Skip(1).Take(3));
@@ -93,7 +93,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job02_FactionHoldsTheThreeUnitsWithTheirIcons()
+    public void FactionHoldsTheThreeUnitsWithTheirIcons()
     {
         Faction faction = Loaded.Database.Factions.Single(f => f.Entity.Name == "王国保卫战");
         Assert.Equal(new Color(0.55f, 0.55f, 0.55f), faction.m_FactionColor);
@@ -108,7 +108,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job03_BlueprintsAreTuned()
+    public void BlueprintsAreTuned()
     {
         Assert.Equal("5000 1150 15 1.25 5 True 精灵模型 艾莉丹弓箭 none 11 6", Stats(Loaded.Blueprint("艾莉丹")));
         Assert.IsType<KeepRangedDistance>(Assert.Single(Loaded.Blueprint("艾莉丹").MovementComponents));
@@ -117,7 +117,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job03_BlueprintOfAnotherNameIsLeftUnchanged()
+    public void BlueprintOfAnotherNameIsLeftUnchanged()
     {
         UnitBlueprint other = Loaded.Blueprint("Stand-in soldier");
         Assert.Equal("0 100 1 1 1 False Humanoid Sword_Curved none 0 0", Stats(other));
@@ -125,7 +125,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job04_InitTunesPooledCopies()
+    public void InitTunesPooledCopies()
     {
         Eyes("暮光精灵模型", "雷格森眼睛", "NoiseAddativev_Purple");
         Eyes("精灵模型", "艾莉丹眼睛", "EmberBrighter_Neon_Green");
@@ -155,14 +155,14 @@ public class JobTests
     }
 
     [Fact]
-    public void Job04_SwapMovesKeepTheirOwnChances()
+    public void SwapMovesKeepTheirOwnChances()
     {
         Assert.Equal(3f, Chance(Pooled("换武器")));
         Assert.Equal(7f, Chance(Pooled("换武器1")));
     }
 
     [Fact]
-    public void Job04_GameOriginalsKeepTheirValues()
+    public void GameOriginalsKeepTheirValues()
     {
         Explosion cannon = Loaded.Asset("explosions", "E_ExplosionBombCannon").GetComponent<Explosion>();
         Assert.Equal((10f, 1f, false, 1f), (cannon.damage, cannon.radius, cannon.ignoreTeamMates, cannon.transform.localScale.x));
@@ -182,7 +182,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job05_WeaponsAreTuned()
+    public void WeaponsAreTuned()
     {
         RangeWeapon bow = Pooled("艾莉丹弓箭").GetComponent<RangeWeapon>();
         Assert.Equal((0.4f, 0.4f, 3, 20f, 20f), (bow.internalCooldown, bow.internalCounter, bow.numberOfObjects, bow.maxRange, bow.spread));
@@ -195,7 +195,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job06_ProjectilesSpawnTheirBlastsAndHome()
+    public void ProjectilesSpawnTheirBlastsAndHome()
     {
         GameObject Spawned(string key) => Assert.Single(Pooled(key).GetComponent<ProjectileHit>().objectsToSpawn).objectToSpawn;
         Assert.Same(Pooled("树叶特效"), Spawned("森林箭"));
@@ -207,7 +207,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job07_CombatMovesAreTuned()
+    public void CombatMovesAreTuned()
     {
         SpawnObject Spawn(string key) => Pooled(key).GetComponentInChildren<SpawnObject>();
         DodgeMove Dodge(string key) => Pooled(key).GetComponentInChildren<DodgeMove>();
@@ -228,7 +228,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job08_EachPropGetsItsFixedColour()
+    public void EachPropGetsItsFixedColour()
     {
         GameObject[] props = new[] { "艾莉丹", "埃里汎", "雷格森" }.SelectMany(n => Loaded.Blueprint(n).m_props).Where(p => p.GetComponent<PropItem>()).ToArray();
         Assert.Equal(23, props.Length);
@@ -246,7 +246,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job09_SwapMoveRearmsTheUnitForCloseCombat()
+    public void SwapMoveRearmsTheUnitForCloseCombat()
     {
         UnitBlueprint blueprint = Loaded.Blueprint("艾莉丹");
         List<IMovementComponent> movement = blueprint.MovementComponents;
@@ -273,7 +273,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job09_SwapMoveOutsideAUnitDoesNothing()
+    public void SwapMoveOutsideAUnitDoesNothing()
     {
         List<IMovementComponent> movement = Loaded.Blueprint("艾莉丹").MovementComponents;
         Object.Instantiate(Pooled("换武器")).GetComponent<HuskarlSwap>().DoMove(null, null, null);
@@ -281,7 +281,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job10_FireballHomesOnItsTargetAndSpirals()
+    public void FireballHomesOnItsTargetAndSpirals()
     {
         MoveTransformMissile missile = Loaded.Asset("projectiles", "P_MagicMissile").GetComponent<MoveTransformMissile>();
         GameObject fireball = Object.Instantiate(Pooled("火焰发射物"));
@@ -307,7 +307,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job10_WithoutATargetRigOnlyUpTargetTurns()
+    public void WithoutATargetRigOnlyUpTargetTurns()
     {
         GameObject fireball = Object.Instantiate(Pooled("雷电发射物"));
         追踪 homing = fireball.GetComponent<追踪>();
@@ -322,7 +322,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job11_SpawnedDaggerGetsAPurpleFlame()
+    public void SpawnedDaggerGetsAPurpleFlame()
     {
         GameObject dagger = Object.Instantiate(Pooled("紫焰刀"), new Vector3(1f, 2f, 3f), Quaternion.identity, null);
         dagger.SendMessage("Start");
@@ -336,7 +336,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job12_RiderSetsTheBlueprintsRiders()
+    public void RiderSetsTheBlueprintsRiders()
     {
         UnitBlueprint[] riders = { Loaded.Blueprint("埃里汎") };
         UManager.rider(Loaded.Blueprint("雷格森"), riders);
